@@ -15,9 +15,9 @@ namespace SystemShareUtils
         #region Methods
         public static String GetAppPath()
         {
-            // CodeBase gives the assembly location, so this returns the folder the program runs
-            // from.
-            string strExePath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // CodeBase is a URI; its local path gives the assembly location, so this returns the
+            // folder the program runs from.
+            string strExePath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             return strExePath;
         }
         #endregion
