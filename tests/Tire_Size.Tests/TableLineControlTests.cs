@@ -10,7 +10,7 @@ namespace Tire_Size.Tests
         // paints the control onto a bitmap of its current size, as a window would
         private class PaintedTable : TableLineControl
         {
-            public Bitmap Paint()
+            public Bitmap PaintToBitmap()
             {
                 Bitmap bitmap = new Bitmap(Width, Height);
                 using (Graphics g = Graphics.FromImage(bitmap))
@@ -25,7 +25,7 @@ namespace Tire_Size.Tests
             PaintedTable table = new PaintedTable();
             table.Size = new Size(320, 100);
             table.AddItem(new TableListItem("a", "1", "2"));
-            table.Paint();
+            table.PaintToBitmap();
             int rowHeight = table.Height;
             Assert.True(rowHeight > 0);
 
@@ -33,14 +33,14 @@ namespace Tire_Size.Tests
             table.AddItem(new TableListItem("c", "5", "6"));
             table.ColumnBgColor1 = Color.Red;
             table.ColumnBgColor2 = Color.Blue;
-            Bitmap bitmap = table.Paint();
+            Bitmap bitmap = table.PaintToBitmap();
             Assert.Equal(3 * rowHeight, table.Height);
             Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(115, 1).ToArgb());
             Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(215, 1).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(315, 1).ToArgb());
 
             table.ClearList();
-            table.Paint();
+            table.PaintToBitmap();
             Assert.Equal(0, table.Height);
         }
     }
