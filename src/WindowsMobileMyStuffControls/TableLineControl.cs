@@ -149,7 +149,9 @@ namespace WindowsMobileMyStuffControls
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			// The offscreen bitmap is rebuilt at the current client size on every paint, so a
-			// resized control paints at its new size.
+			// resized control paints at its new size; the previous one is released first.
+			if (m_bmpOffscreen != null)
+				m_bmpOffscreen.Dispose();
 			m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
 			Graphics g = Graphics.FromImage(m_bmpOffscreen);
 
@@ -164,6 +166,7 @@ namespace WindowsMobileMyStuffControls
 
 			// draw bitmap on the screen
 			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
+			g.Dispose();
 			
 			base.OnPaint(e);
 		}
@@ -183,25 +186,31 @@ namespace WindowsMobileMyStuffControls
 			for (int index = 0; index < count; index++)
 			{
 				// create background, name and value strings
-				g.FillRectangle(new SolidBrush(m_LabelColBgColor), 0, xpos, lablw, xpos + m_itemHeight);
+				using (SolidBrush brush = new SolidBrush(m_LabelColBgColor))
+					g.FillRectangle(brush, 0, xpos, lablw, xpos + m_itemHeight);
 				// The value columns are filled from their left edge to the right edge of the
 				// control; the second column is painted over the first from its own start.
-				g.FillRectangle(new SolidBrush(m_ColBgColor1), m_LabelColWidth, xpos, xsize - lablw, xpos + m_itemHeight);
-				g.FillRectangle(new SolidBrush(m_ColBgColor2), m_LabelColWidth + m_ColWidth1, xpos, xsize - lablw, xpos + m_itemHeight);
+				using (SolidBrush brush = new SolidBrush(m_ColBgColor1))
+					g.FillRectangle(brush, m_LabelColWidth, xpos, xsize - lablw, xpos + m_itemHeight);
+				using (SolidBrush brush = new SolidBrush(m_ColBgColor2))
+					g.FillRectangle(brush, m_LabelColWidth + m_ColWidth1, xpos, xsize - lablw, xpos + m_itemHeight);
 				TableListItem item = m_list[index] as TableListItem;
 				g.DrawString(item.NameString, m_fontName, m_brushText, 5, xpos + 2);
 				g.DrawString(item.ValueString1, m_fontName, m_brushText, 5 + m_LabelColWidth, xpos + 2);
 				g.DrawString(item.ValueString2, m_fontName, m_brushText, 5 + m_LabelColWidth + m_ColWidth1, xpos + 2);
 
 				// create border
-				g.DrawLine(new Pen(Color.FromArgb(50, 100, 150)), 0, xpos + m_itemHeight - 1, xsize, xpos + m_itemHeight - 1);
+				using (Pen pen = new Pen(Color.FromArgb(50, 100, 150)))
+					g.DrawLine(pen, 0, xpos + m_itemHeight - 1, xsize, xpos + m_itemHeight - 1);
 				
 				// set position for next item
 				xpos += m_itemHeight;
 			}
 
-			// resize since scrollbar won't show up if we don't do this
-			Height = m_itemHeight *count;
+			// resize since scrollbar won't show up if we don't do this; an empty list keeps its
+			// size, so that items added later still have an area to paint in
+			if (count > 0)
+				Height = m_itemHeight *count;
 		}
 
 		/// <summary>
@@ -254,9 +263,12 @@ namespace WindowsMobileMyStuffControls
 		/// </summary>
 		private void CreateGdiObjects(Graphics g)
 		{
-			m_fontName = new Font(Const.FontName, Const.FontSize, FontStyle.Regular);
-			m_fontValue = new Font(Const.FontName, Const.FontSize, FontStyle.Regular);
-			m_brushText = new SolidBrush(Color.Black);
+			if (m_fontName == null)
+			{
+				m_fontName = new Font(Const.FontName, Const.FontSize, FontStyle.Regular);
+				m_fontValue = new Font(Const.FontName, Const.FontSize, FontStyle.Regular);
+				m_brushText = new SolidBrush(Color.Black);
+			}
 
 			// we only have one font so only measure its height
 			m_textHeight = g.MeasureString("W", m_fontName).ToSize().Height;

@@ -20,7 +20,7 @@ namespace Tire_Size.Tests
         }
 
         [Fact]
-        public void PaintSizesToRowsAndColoursEachColumnAndClearLeavesNoRows()
+        public void PaintSizesToRowsAndColoursEachColumnAndShowsRowsAddedAfterClear()
         {
             PaintedTable table = new PaintedTable();
             table.Size = new Size(320, 100);
@@ -41,7 +41,9 @@ namespace Tire_Size.Tests
 
             table.ClearList();
             table.PaintToBitmap();
-            Assert.Equal(0, table.Height);
+            table.AddItem(new TableListItem("d", "7", "8"));
+            table.PaintToBitmap();
+            Assert.Equal(rowHeight, table.Height);
         }
     }
 }
