@@ -176,7 +176,7 @@ namespace WindowsMobileMyStuffControls
 			// clear the buffer
 			g.Clear(this.BackColor);
 
-			int xpos = 0;
+			int ypos = 0;
 			// Widths come from the fixed column settings, not the control width; text past a
 			// column's width is not clipped.
 			int xsize = Width;
@@ -187,24 +187,24 @@ namespace WindowsMobileMyStuffControls
 			{
 				// create background, name and value strings
 				using (SolidBrush brush = new SolidBrush(m_LabelColBgColor))
-					g.FillRectangle(brush, 0, xpos, lablw, xpos + m_itemHeight);
+					g.FillRectangle(brush, 0, ypos, lablw, ypos + m_itemHeight);
 				// The value columns are filled from their left edge to the right edge of the
 				// control; the second column is painted over the first from its own start.
 				using (SolidBrush brush = new SolidBrush(m_ColBgColor1))
-					g.FillRectangle(brush, m_LabelColWidth, xpos, xsize - lablw, xpos + m_itemHeight);
+					g.FillRectangle(brush, m_LabelColWidth, ypos, xsize - lablw, ypos + m_itemHeight);
 				using (SolidBrush brush = new SolidBrush(m_ColBgColor2))
-					g.FillRectangle(brush, m_LabelColWidth + m_ColWidth1, xpos, xsize - lablw, xpos + m_itemHeight);
+					g.FillRectangle(brush, m_LabelColWidth + m_ColWidth1, ypos, xsize - lablw, ypos + m_itemHeight);
 				TableListItem item = m_list[index] as TableListItem;
-				g.DrawString(item.NameString, m_fontName, m_brushText, 5, xpos + 2);
-				g.DrawString(item.ValueString1, m_fontName, m_brushText, 5 + m_LabelColWidth, xpos + 2);
-				g.DrawString(item.ValueString2, m_fontName, m_brushText, 5 + m_LabelColWidth + m_ColWidth1, xpos + 2);
+				g.DrawString(item.NameString, m_fontName, m_brushText, 5, ypos + 2);
+				g.DrawString(item.ValueString1, m_fontName, m_brushText, 5 + m_LabelColWidth, ypos + 2);
+				g.DrawString(item.ValueString2, m_fontName, m_brushText, 5 + m_LabelColWidth + m_ColWidth1, ypos + 2);
 
 				// create border
 				using (Pen pen = new Pen(Color.FromArgb(50, 100, 150)))
-					g.DrawLine(pen, 0, xpos + m_itemHeight - 1, xsize, xpos + m_itemHeight - 1);
+					g.DrawLine(pen, 0, ypos + m_itemHeight - 1, xsize, ypos + m_itemHeight - 1);
 				
 				// set position for next item
-				xpos += m_itemHeight;
+				ypos += m_itemHeight;
 			}
 
 			// resize since scrollbar won't show up if we don't do this; an empty list keeps its
