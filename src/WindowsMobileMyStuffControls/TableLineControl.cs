@@ -181,19 +181,18 @@ namespace WindowsMobileMyStuffControls
 			// column's width is not clipped.
 			int xsize = Width;
 			int count = m_list.Count;
-			int lablw = m_LabelColWidth;
 
 			for (int index = 0; index < count; index++)
 			{
 				// create background, name and value strings
 				using (SolidBrush brush = new SolidBrush(m_LabelColBgColor))
-					g.FillRectangle(brush, 0, ypos, lablw, ypos + m_itemHeight);
+					g.FillRectangle(brush, 0, ypos, m_LabelColWidth, ypos + m_itemHeight);
 				// The value columns are filled from their left edge to the right edge of the
 				// control; the second column is painted over the first from its own start.
 				using (SolidBrush brush = new SolidBrush(m_ColBgColor1))
-					g.FillRectangle(brush, m_LabelColWidth, ypos, xsize - lablw, ypos + m_itemHeight);
+					g.FillRectangle(brush, m_LabelColWidth, ypos, xsize - m_LabelColWidth, ypos + m_itemHeight);
 				using (SolidBrush brush = new SolidBrush(m_ColBgColor2))
-					g.FillRectangle(brush, m_LabelColWidth + m_ColWidth1, ypos, xsize - lablw, ypos + m_itemHeight);
+					g.FillRectangle(brush, m_LabelColWidth + m_ColWidth1, ypos, xsize - m_LabelColWidth, ypos + m_itemHeight);
 				TableListItem item = m_list[index] as TableListItem;
 				g.DrawString(item.NameString, m_fontName, m_brushText, 5, ypos + 2);
 				g.DrawString(item.ValueString1, m_fontName, m_brushText, 5 + m_LabelColWidth, ypos + 2);
